@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class AimAlert : MonoBehaviour {
+    public Transform target;
+
+    public virtual void Update() {
+        Vector3 toTarget = target.position - transform.position;
+        Vector3 forward = transform.forward;
+        float angle = Vector3.Angle(toTarget, forward);
+        // Angle is 0 to 180 degrees; below 7 counts as facing the target.
+        if (!(angle >= 7f)) print("close");
+    }
+
+    public virtual void Main() { }
+}
