@@ -3,7 +3,7 @@ using UnityScript.Lang;
 
 [System.Serializable]
 public class HighScoreTable : MonoBehaviour {
-    public virtual void start() {
+    public virtual void Start() {
         var scores = new UnityScript.Lang.Array();
         scores.length = 5;
         scores[0] = PlayerPrefs.GetString("Score1");
