@@ -187,8 +187,8 @@ public class GUIAsset : ScriptableObject, IList<GUIComponent>, IAnchorable
 	/// <param name="arrayIndex">The array index.</param>
 	public void CopyTo(GUIComponent[] array, int arrayIndex)
 	{
-		for(int i = 0; i < array.Length; i++) array[i].gui = this;
 		components.CopyTo(array, arrayIndex);
+		for(int i = arrayIndex; i < arrayIndex + components.Count; i++) array[i].gui = this;
 	}
 
 	/// <summary>
