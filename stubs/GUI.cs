@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill }
 
 	public enum EventType { MouseDown, MouseUp, KeyDown, Repaint }
 
