@@ -99,11 +99,16 @@ public class GuiTests : UnityTest
 	public void AnchoringPlacesAndStretchesControls()
 	{
 		GUIButton control = Make<GUIButton>();
-		// TopRight in a 320-wide asset with right padding 8 gives xMax 312.
+		// TopRight in a 320-wide asset with right padding 8 gives xMax 312, the width kept.
 		control.anchor = GUIAnchor.TopRight;
 		control.anchorSpace = new RectOffset(0, 8, 4, 0);
 		Rect r = control.AnchorRect(control.position);
-		Assert.Equal((312f, 4f), (r.xMax, r.y));
+		Assert.Equal((312f, 128f, 4f), (r.xMax, r.width, r.y));
+		// BottomLeft moves only y, so the 21-high control ends 6 above the asset's bottom.
+		control.SetAnchor(GUIAnchor.BottomLeft);
+		control.anchorSpace = new RectOffset(2, 0, 0, 6);
+		r = control.AnchorRect(control.position);
+		Assert.Equal((2f, 293f, 21f), (r.x, r.y, r.height));
 		// Fill leaves the padding on every side of the 320 by 320 asset.
 		control.SetAnchor(GUIAnchor.Fill);
 		control.anchorSpace = new RectOffset(5, 6, 7, 8);
@@ -115,6 +120,10 @@ public class GuiTests : UnityTest
 		asset.anchorSpace = new RectOffset(0, 0, 10, 20);
 		r = asset.AnchorRect(asset.position);
 		Assert.Equal((10f, 570f), (r.y, r.height));
+		// BottomRight moves the 320 by 320 asset into the corner of the 640 by 600 screen.
+		asset.anchor = GUIAnchor.BottomRight;
+		r = asset.AnchorRect(asset.position);
+		Assert.Equal((320f, 260f, 320f, 320f), (r.x, r.y, r.width, r.height));
 	}
 
 	[Fact]

@@ -27,7 +27,7 @@ public class starrating : MonoBehaviour {
             one.enabled = true;
         }
         // Example: 15 shows two stars; 20 or more shows three.
-        if (highscore > 1) one.enabled = true;
+        if (highscore >= 1) one.enabled = true;
         if (highscore == 0) {
             three.enabled = false;
             two.enabled = false;

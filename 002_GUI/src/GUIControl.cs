@@ -70,7 +70,7 @@ public class GUIControl : GUIComponent, IAnchorable {
 			// The right edge is measured from the asset's width, not the screen, because drawing
 			// happens inside the asset's group. For example, width 320 and right padding 8 give
 			// xMax 312 with the width kept.
-			rect.xMax = gui.position.width - anchorSpace.right;
+			rect.x = gui.position.width - anchorSpace.right - rect.width;
 			rect.y = anchorSpace.top;
 		} else
 		if(anchor == GUIAnchor.TopEdge)
@@ -83,22 +83,22 @@ public class GUIControl : GUIComponent, IAnchorable {
 		} else
 		if(anchor == GUIAnchor.RightEdge)
 		{
-			rect.xMax = gui.position.width - anchorSpace.right;
+			rect.x = gui.position.width - anchorSpace.right - rect.width;
 		} else
 		if(anchor == GUIAnchor.BottomLeft)
 		{
 			// The bottom is measured from the asset's height; only the rect's y moves.
-			rect.yMax = gui.position.height - anchorSpace.bottom;
+			rect.y = gui.position.height - anchorSpace.bottom - rect.height;
 			rect.x = anchorSpace.left;
 		} else
 		if(anchor == GUIAnchor.BottomRight)
 		{
-			rect.yMax = gui.position.height- anchorSpace.bottom;
-			rect.xMax = gui.position.width - anchorSpace.right;
+			rect.y = gui.position.height- anchorSpace.bottom - rect.height;
+			rect.x = gui.position.width - anchorSpace.right - rect.width;
 		} else
 		if(anchor == GUIAnchor.BottomEdge)
 		{
-			rect.yMax = gui.position.height - anchorSpace.bottom;
+			rect.y = gui.position.height - anchorSpace.bottom - rect.height;
 		} else
 		if(anchor == GUIAnchor.Vertical)
 		{

@@ -280,9 +280,9 @@ public class GUIAsset : ScriptableObject, IList<GUIComponent>, IAnchorable
 		} else
 		if(anchor == GUIAnchor.TopRight)
 		{
-			// Setting xMax keeps the width, so the right edge lands the padding away from the
+			// Setting x keeps the width, so the right edge lands the padding away from the
 			// screen edge; for example, width 800 and right padding 10 give xMax 790.
-			rect.xMax = Screen.width - anchorSpace.right;
+			rect.x = Screen.width - anchorSpace.right - rect.width;
 			rect.y = anchorSpace.top;
 		} else
 		if(anchor == GUIAnchor.TopEdge)
@@ -295,23 +295,23 @@ public class GUIAsset : ScriptableObject, IList<GUIComponent>, IAnchorable
 		} else
 		if(anchor == GUIAnchor.RightEdge)
 		{
-			rect.xMax = Screen.width - anchorSpace.right;
+			rect.x = Screen.width - anchorSpace.right - rect.width;
 		} else
 		if(anchor == GUIAnchor.BottomLeft)
 		{
-			// Setting yMax moves the rect up so its bottom sits the padding away from the screen
+			// Setting y moves the rect up so its bottom sits the padding away from the screen
 			// bottom.
-			rect.yMax = Screen.height - anchorSpace.bottom;
+			rect.y = Screen.height - anchorSpace.bottom - rect.height;
 			rect.x = anchorSpace.left;
 		} else
 		if(anchor == GUIAnchor.BottomRight)
 		{
-			rect.yMax = Screen.height - anchorSpace.bottom;
-			rect.xMax = Screen.width - anchorSpace.right;
+			rect.y = Screen.height - anchorSpace.bottom - rect.height;
+			rect.x = Screen.width - anchorSpace.right - rect.width;
 		} else
 		if(anchor == GUIAnchor.BottomEdge)
 		{
-			rect.yMax = Screen.height - anchorSpace.bottom;
+			rect.y = Screen.height - anchorSpace.bottom - rect.height;
 		} else
 		if(anchor == GUIAnchor.Vertical)
 		{
