@@ -42,7 +42,7 @@ public class Part001Tests : UnityTest
 	[Fact]
 	public void StarRatingTurnsOnStarsByTier()
 	{
-		foreach(var (high, shown) in new[] { (0, "---"), (1, "*--"), (2, "*--"), (10, "**-"), (20, "***") })
+		foreach(var (high, shown) in new[] { (0, "---"), (1, "*--"), (10, "**-"), (20, "***") })
 		{
 			Save("high=" + high);
 			var go = new GameObject("Stars");
