@@ -4,7 +4,7 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-public class Part001Tests : UnityTest
+public class ScoresAimAndImageTests : UnityTest
 {
 	string Aim(float x)
 	{

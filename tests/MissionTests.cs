@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Part003Tests : UnityTest
+public class MissionTests : UnityTest
 {
 	[Fact]
 	public void PortalCollisionSavesTheMission()
