@@ -6,10 +6,9 @@ public class AimAlert : MonoBehaviour {
 
     public virtual void Update() {
         Vector3 toTarget = target.position - transform.position;
-        Vector3 forward = transform.forward;
-        float angle = Vector3.Angle(toTarget, forward);
+        float angle = Vector3.Angle(toTarget, transform.forward);
         // Angle is 0 to 180 degrees; below 7 counts as facing the target.
-        if (!(angle >= 7f)) print("close");
+        if (angle < 7f) print("close");
     }
 
     public virtual void Main() { }

@@ -4,7 +4,7 @@ using UnityScript.Lang;
 [System.Serializable]
 public class HighScoreTable : MonoBehaviour {
     public virtual void Start() {
-        var scores = new UnityScript.Lang.Array();
+        var scores = new Array();
         scores.length = 5;
         scores[0] = PlayerPrefs.GetString("Score1");
         scores[1] = PlayerPrefs.GetString("Score2");

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class scoredummy : MonoBehaviour {
@@ -9,7 +8,7 @@ public class scoredummy : MonoBehaviour {
     public virtual void Start() {
         // Falls back to 0 when no best score is saved yet.
         score = PlayerPrefs.GetInt("high", 0);
-        guiScoreDisplay.text = RuntimeServices.op_Addition("BEST SCORE: ", score);
+        guiScoreDisplay.text = "BEST SCORE: " + score;
     }
 
     public virtual void Main() { }

@@ -228,12 +228,12 @@ public class GUIAsset : ScriptableObject, IList<GUIComponent>, IAnchorable
 	{
 		// List enumeration fails if components are added or removed while it is in progress,
 		// including from inside a component's OnGUI.
-		return (IEnumerator<GUIComponent>)components.GetEnumerator();
+		return components.GetEnumerator();
 	}
 	
 	System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 	{
-		return (System.Collections.IEnumerator)components.GetEnumerator();
+		return components.GetEnumerator();
 	}
 	
 	#endregion
@@ -366,9 +366,8 @@ public class GUIAsset : ScriptableObject, IList<GUIComponent>, IAnchorable
 		System.Type type = typeof(T);
 		for(int i = 0; i < components.Count; i++)
 		{
-			System.Type thisType = components[i].GetType();
 			// The type must match exactly, so subclasses of T are not found.
-			if(type == thisType && components[i].name == name) return components[i] as T;
+			if(type == components[i].GetType() && components[i].name == name) return components[i] as T;
 		}
 		return null;
 	}
